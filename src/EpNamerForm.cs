@@ -136,7 +136,7 @@ namespace EpNamer {
 					txtDir.Text = baseDir;
 					// The show name defaults to the last folder name, e.g. "C:\TV\Lost" gives
 					// "Lost".
-					txtShowName.Text = baseDir.Substring(baseDir.LastIndexOf('\\') + 1);
+					txtShowName.Text = baseDir.Substring(baseDir.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 					
 					// Clearing first stops rows from a previous folder staying beside the new
 					// ones.

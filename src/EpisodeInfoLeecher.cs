@@ -86,7 +86,9 @@ namespace EpNamer {
 					progFrm.Title = "Downloading episode data from server...";
 					Thread t = new Thread(GetEpisodes);
 					t.Name = "Get Episodes";
-					t.Start();
+					// Started once the dialog is shown, so a worker that ends at once cannot close
+					// it before it opens.
+					progFrm.Shown += delegate { t.Start(); };
 					progFrm.ShowDialog(parentForm);
 				} else {
 					throw new Exception("Show name is not recognised by server");
@@ -138,9 +140,9 @@ namespace EpNamer {
 			foreach (string fileName in episodeFiles) {
 				counter++;
 				
-				// The path must contain a backslash, which holds for paths from
+				// The path must contain a directory separator, which holds for paths from
 				// Directory.GetFiles.
-				string baseDir = fileName.Substring(0, fileName.LastIndexOf('\\'));
+				string baseDir = fileName.Substring(0, fileName.LastIndexOf(Path.DirectorySeparatorChar));
 				string fileNameOnly = fileName.Substring(baseDir.Length + 1);
 				string episodeId = ExtractEpisodeIdFromFileName(fileNameOnly);
 				if (episodeId.Length > 0) {
@@ -159,15 +161,21 @@ namespace EpNamer {
 						}
 					}
 					
-					// Retrieve episode name from TV Rage web service
-					TvRageEpisode episode = new TvRageEpisode(showName, episodeId);
-					EpisodeInfo episodeInfo = episode.EpisodeInfo;
-					// Builds "dir\01x02 - Title.ext" with invalid characters removed from the id
-					// and the title.
-					episodeNameToFilePath[fileName] = baseDir + string.Format("\\{0} - {1}{2}", 
-					                                                         RemoveInvalidFileNameChars(episodeInfo.Id), 
-					                                                         RemoveInvalidFileNameChars(episodeInfo.Name), 
-					                                                         fileExt);
+					try {
+						// Retrieve episode name from TV Rage web service
+						TvRageEpisode episode = new TvRageEpisode(showName, episodeId);
+						EpisodeInfo episodeInfo = episode.EpisodeInfo;
+						// Builds "dir\01x02 - Title.ext" with invalid characters removed from the id
+						// and the title.
+						episodeNameToFilePath[fileName] = baseDir + Path.DirectorySeparatorChar + string.Format("{0} - {1}{2}", 
+						                                                         RemoveInvalidFileNameChars(episodeInfo.Id), 
+						                                                         RemoveInvalidFileNameChars(episodeInfo.Name), 
+						                                                         fileExt);
+					} catch (Exception) {
+						// A failed lookup, such as an unknown episode or a lost connection, fails
+						// this file only.
+						failedFiles.Add(fileNameOnly);
+					}
 				} else {
 					// Files with no season and episode in their name are reported as failed and
 					// never looked up.

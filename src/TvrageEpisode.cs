@@ -194,6 +194,7 @@ namespace EpNamer
 
                 System.IO.StreamReader sr = new System.IO.StreamReader(res.GetResponseStream());
                 response = sr.ReadToEnd();
+                res.Close();
             }
             catch (WebException)
             {
