@@ -204,7 +204,9 @@ namespace EpNamer {
 			}
 			
 			int skip = 0;
-			foreach (char c in fileName.ToCharArray()) {
+			// The trailing space ends a run of digits at the end of the name, so it is split as
+			// one inside the name is.
+			foreach (char c in (fileName + " ").ToCharArray()) {
 				if (char.IsDigit(c) == false && season.Length > 0) {
 					// A run of three or more digits is split into season and episode, e.g. "305"
 					// gives season 3, episode 05.
