@@ -7,18 +7,18 @@ namespace EpNamer.Tests {
 	using Xunit;
 	
 	public class EpNamerFormTests {
+		static void AssertSizes(FormDriver d, int width, int height, int column1, int column2) {
+			Assert.Equal(new[] { width, height, column1, column2 }, 
+			             new[] { d.Form.Width, d.Form.Height, d.Files.Columns[0].Width, d.Files.Columns[1].Width });
+		}
+		
 		[Fact]
 		public void Start_RestoresSavedSizeAndColumnWidths() {
 			Settings.Default.EpNamerFormWidth = 700;
 			Settings.Default.EpNamerFormHeight = 480;
 			Settings.Default.EpNamerFormColumnWidth1 = 200;
 			Settings.Default.EpNamerFormColumnWidth2 = 250;
-			FormDriver.Run(delegate(FormDriver d) {
-				Assert.Equal(700, d.Form.Width);
-				Assert.Equal(480, d.Form.Height);
-				Assert.Equal(200, d.Files.Columns[0].Width);
-				Assert.Equal(250, d.Files.Columns[1].Width);
-			});
+			FormDriver.Run(delegate(FormDriver d) { AssertSizes(d, 700, 480, 200, 250); });
 		}
 		
 		[Fact]
@@ -32,12 +32,7 @@ namespace EpNamer.Tests {
 				Assert.True(d.Form.IsDisposed);
 			});
 			Settings.Default.Reload();
-			FormDriver.Run(delegate(FormDriver d) {
-				Assert.Equal(720, d.Form.Width);
-				Assert.Equal(460, d.Form.Height);
-				Assert.Equal(310, d.Files.Columns[0].Width);
-				Assert.Equal(240, d.Files.Columns[1].Width);
-			});
+			FormDriver.Run(delegate(FormDriver d) { AssertSizes(d, 720, 460, 310, 240); });
 		}
 		
 		[Fact]
