@@ -49,6 +49,8 @@ namespace EpNamer.Tests {
 				};
 				leecher.OnCompleted += delegate(object sender, EpisodeInfoLeecher.CompletedEventArgs e) { result = e; };
 				leecher.Start();
+				// The results reach this handler on the worker thread after the dialog closes.
+				FormDriver.WaitFor(delegate { return result != null; });
 			});
 			Assert.Equal(new[] { files[0] }, new List<string>(result.SuccessfulOldToNewFileName.Keys));
 		}
