@@ -42,7 +42,7 @@ namespace EpNamer.Tests {
 				d.Browse(dir);
 				Assert.Equal(dir, d.Control<TextBox>("txtDir").Text);
 				Assert.Equal("Harbour Lights", d.Control<TextBox>("txtShowName").Text);
-				Assert.Equal(new[] { "a.S01E01.avi", "b.txt" }, new[] { d.Files.Items[0].Text, d.Files.Items[1].Text });
+				Assert.Equal(new[] { "a.S01E01.avi", "b.txt" }, d.Listed());
 				Assert.True(d.Files.Items[0].Checked && d.Files.Items[1].Checked);
 				Assert.Equal(dir, Settings.Default.FolderBrowserDefaultDir);
 			});
@@ -68,9 +68,9 @@ namespace EpNamer.Tests {
 				d.Browse(dir);
 				d.GetEpisodes();
 				d.Raise("OnColumnClick", new ColumnClickEventArgs(1));
-				Assert.Equal(new[] { "b.S01E01.avi", "a.S01E02.avi", "c.S02E01.avi" }, new[] { d.Files.Items[0].Text, d.Files.Items[1].Text, d.Files.Items[2].Text });
+				Assert.Equal(new[] { "b.S01E01.avi", "a.S01E02.avi", "c.S02E01.avi" }, d.Listed());
 				d.Raise("OnColumnClick", new ColumnClickEventArgs(1));
-				Assert.Equal(new[] { "c.S02E01.avi", "a.S01E02.avi", "b.S01E01.avi" }, new[] { d.Files.Items[0].Text, d.Files.Items[1].Text, d.Files.Items[2].Text });
+				Assert.Equal(new[] { "c.S02E01.avi", "a.S01E02.avi", "b.S01E01.avi" }, d.Listed());
 			});
 		}
 		

@@ -32,7 +32,7 @@ namespace EpNamer.Tests {
 					FormDriver driver = new FormDriver();
 					driver.Form = new EpNamerForm();
 					driver.Form.Show();
-					driver.Files = (ListView) driver.Form.Controls.Find("lvFiles", true)[0];
+					driver.Files = driver.Control<ListView>("lvFiles");
 					test(driver);
 					driver.Form.Dispose();
 				} catch (Exception exc) {
@@ -157,6 +157,17 @@ namespace EpNamer.Tests {
 				});
 			}
 			return message;
+		}
+		
+		/// <summary>
+		/// The "File Name Before" texts in the list's order.
+		/// </summary>
+		public string[] Listed() {
+			string[] names = new string[Files.Items.Count];
+			for (int i = 0; i < names.Length; i++) {
+				names[i] = Files.Items[i].Text;
+			}
+			return names;
 		}
 		
 		public string After(string fileName) {
