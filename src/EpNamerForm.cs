@@ -244,8 +244,9 @@ namespace EpNamer {
 		}
 		
 		protected void btnAbout_Click(object sender, EventArgs e) {
-			AboutBox box = new AboutBox();
-			box.ShowDialog(this);
+			using (AboutBox box = new AboutBox()) {
+				box.ShowDialog(this);
+			}
 		}
 	}
 }

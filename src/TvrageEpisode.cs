@@ -89,7 +89,7 @@ namespace EpNamer
         public TvRageEpisode(string showName, string episodeId)
         {
             // check the show name is valid
-            string url = string.Format("{0}show={1}&exact=1", tvRageUrl, showName);
+            string url = string.Format("{0}show={1}&exact=1", tvRageUrl, Uri.EscapeDataString(showName));
             // GetUrlContent returns an empty string when a non-web error was shown in a message
             // box, which the Length check below treats as an unknown show.
             string response = GetUrlContent(url);
@@ -97,7 +97,7 @@ namespace EpNamer
             if (response.Length > 0 && !response.ToLower().Contains("no show results were found"))
             {
                 // get episode info
-                url = string.Format("{0}show={1}&ep={2}", tvRageUrl, showName, episodeId);
+                url = string.Format("{0}show={1}&ep={2}", tvRageUrl, Uri.EscapeDataString(showName), episodeId);
                 response = GetUrlContent(url);
 
                 // The marker is matched lower-cased, so a reply lacking an "Episode Info@" line
@@ -122,8 +122,8 @@ namespace EpNamer
             // Cleared first so a repeated parse never keeps fields from an earlier reply.
             fieldToInfo.Clear();
 
-            // remove all instances of &amp; from the response
-            response = response.Replace("&amp;", "");
+            // unescape all instances of &amp; in the response
+            response = response.Replace("&amp;", "&");
 
             // Lines ending in "\r" keep it in the value, and empty lines are dropped.
             String[] lines = response.Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
@@ -190,11 +190,11 @@ namespace EpNamer
             {
                 // request the html
                 WebRequest req = WebRequest.Create(url);
-                WebResponse res = req.GetResponse();
-
-                System.IO.StreamReader sr = new System.IO.StreamReader(res.GetResponseStream());
-                response = sr.ReadToEnd();
-                res.Close();
+                using (WebResponse res = req.GetResponse())
+                using (System.IO.StreamReader sr = new System.IO.StreamReader(res.GetResponseStream()))
+                {
+                    response = sr.ReadToEnd();
+                }
             }
             catch (WebException)
             {
@@ -219,7 +219,7 @@ namespace EpNamer
             bool validShowName = false;
             if (showName.Length > 0)
             {
-                string url = string.Format("{0}show={1}&exact=1", tvRageUrl, showName);
+                string url = string.Format("{0}show={1}&exact=1", tvRageUrl, Uri.EscapeDataString(showName));
                 string response = GetUrlContent(url);
 
                 if (response.Length > 0 && !response.ToLower().Contains("no show results were found"))

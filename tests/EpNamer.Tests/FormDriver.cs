@@ -28,15 +28,17 @@ namespace EpNamer.Tests {
 		public static void Run(Action<FormDriver> test) {
 			Exception error = null;
 			Thread thread = new Thread(delegate() {
+				FormDriver driver = new FormDriver();
 				try {
-					FormDriver driver = new FormDriver();
 					driver.Form = new EpNamerForm();
 					driver.Form.Show();
 					driver.Files = driver.Control<ListView>("lvFiles");
 					test(driver);
-					driver.Form.Dispose();
 				} catch (Exception exc) {
 					error = exc;
+				} finally {
+					// A failed test leaves no form open for the next one's dialogs.
+					driver.Form.Dispose();
 				}
 			});
 			thread.SetApartmentState(ApartmentState.STA);

@@ -26,12 +26,16 @@ namespace EpNamer.Tests {
 		}
 		
 		[Fact]
-		public void GetEpisodes_WithAnEmptyOrUnknownShowName_ShowsWhy() {
+		public void GetEpisodes_SendsTheShowNameWholeAndShowsWhyItIsRefused() {
 			FormDriver.UseStandIn();
+			string dir = FormDriver.MakeFolder("Bed & Breakfast", "Bed.and.Breakfast.S01E01.avi");
 			FormDriver.Run(delegate(FormDriver d) {
 				Assert.Equal("Error: Invalid show name provided", d.Click("btnGetEpisodes"));
 				d.Control<TextBox>("txtShowName").Text = "No Such Show";
 				Assert.Equal("Error: Show name is not recognised by server", d.Click("btnGetEpisodes"));
+				d.Browse(dir);
+				d.GetEpisodes();
+				Assert.Equal("01x01 - Check In.avi", d.After("Bed.and.Breakfast.S01E01.avi"));
 			});
 		}
 		
