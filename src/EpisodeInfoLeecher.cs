@@ -226,6 +226,7 @@ namespace EpNamer {
 					if (skip > 1) {
 						season = string.Empty;
 						epNum = string.Empty;
+						skip = 0;
 					}
 					
 					if (season.Length < 4 && skip == 0 && epNum.Length == 0) {

@@ -12,6 +12,7 @@ namespace EpNamer.Tests {
 			Assert.Equal("03x05", ExtractEpisodeIdFromFileName("Lost.305.HDTV.avi"));
 			Assert.Equal("03x05", ExtractEpisodeIdFromFileName("Lost.305.avi"));
 			Assert.Equal("10x02", ExtractEpisodeIdFromFileName("Show 1002.mkv"));
+			Assert.Equal("13x04", ExtractEpisodeIdFromFileName("Show 2 S13E04.mkv"));
 			Assert.Equal("", ExtractEpisodeIdFromFileName("notes.txt"));
 		}
 	}
