@@ -38,7 +38,9 @@ namespace EpNamer.Tests {
 					error = exc;
 				} finally {
 					// A failed test leaves no form open for the next one's dialogs.
-					driver.Form.Dispose();
+					if (driver.Form != null) {
+						driver.Form.Dispose();
+					}
 				}
 			});
 			thread.SetApartmentState(ApartmentState.STA);
