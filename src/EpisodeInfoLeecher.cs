@@ -68,7 +68,7 @@ namespace EpNamer {
 			episodeFiles = _episodeFiles;
 			parentForm = _parentForm;
 			
-			// Register event hanlders
+			// Register event handlers
 			OnProgress += new EventHandler<ProgressEventArgs>(EpisodeInfoLeecher_OnProgress);
 			// Runs before any handler the caller adds, so the progress form is closed before
 			// results reach the caller.
@@ -107,13 +107,12 @@ namespace EpNamer {
 					// The worker reads the cancel flag the UI sets here, since the call is
 					// marshalled and returns synchronously.
 					e.CancelJob = progFrm.Cancel;
-					string prompt = string.Format("Processing {0} of {1}\nDownloading episode info for {2}", 
-					                              Convert.ToString(e.Progress), 
-					                              Convert.ToString(episodeFiles.Length), 
-					                              e.CurrentEpisodeName);
-					progFrm.Prompt = prompt;
+					progFrm.Prompt = string.Format("Processing {0} of {1}\nDownloading episode info for {2}", 
+					                               e.Progress, 
+					                               episodeFiles.Length, 
+					                               e.CurrentEpisodeName);
 					// Percent done, e.g. 3 of 12 files gives 25.
-					progFrm.Progress = (int) (((float) e.Progress / (float) episodeFiles.Length) * 100f);
+					progFrm.Progress = (int) ((float) e.Progress / episodeFiles.Length * 100f);
 				}
 			}
 		}
@@ -134,7 +133,7 @@ namespace EpNamer {
 		protected void GetEpisodes() {
 			// Utilise parameters passed in
 			List<string> failedFiles = new List<string>();
-			Dictionary<string, string> episodeNameToFilePath = new Dictionary<string, string>();
+			Dictionary<string, string> successfulOldToNewFileName = new Dictionary<string, string>();
 			
 			int counter = 0;
 			foreach (string fileName in episodeFiles) {
@@ -167,7 +166,7 @@ namespace EpNamer {
 						EpisodeInfo episodeInfo = episode.EpisodeInfo;
 						// Builds "dir\01x02 - Title.ext" with invalid characters removed from the id
 						// and the title.
-						episodeNameToFilePath[fileName] = baseDir + Path.DirectorySeparatorChar + string.Format("{0} - {1}{2}", 
+						successfulOldToNewFileName[fileName] = baseDir + Path.DirectorySeparatorChar + string.Format("{0} - {1}{2}", 
 						                                                         RemoveInvalidFileNameChars(episodeInfo.Id), 
 						                                                         RemoveInvalidFileNameChars(episodeInfo.Name), 
 						                                                         fileExt);
@@ -183,8 +182,7 @@ namespace EpNamer {
 				}
 			}
 
-			CompletedEventArgs e2 = new CompletedEventArgs(episodeNameToFilePath, failedFiles.ToArray());
-			OnCompleted(this, e2);
+			OnCompleted(this, new CompletedEventArgs(successfulOldToNewFileName, failedFiles.ToArray()));
 		}
 		
 		/// <summary>

@@ -148,7 +148,7 @@ namespace EpNamer
 
             // Sorting is keyed by column name, not by index, so the sort follows the column if
             // columns move.
-            SortListViewForColClick((ListView)sender, view.Columns[e.Column].Name);
+            SortListViewForColClick(view, view.Columns[e.Column].Name);
 
             if (AfterSort != null) { AfterSort(sender, e); }
         }
